@@ -3,6 +3,7 @@ using FA.Global;
 using FA.Business;
 using System.Windows.Forms;
 using voucherlib;
+using Message = FA.Global.Message;
 
 namespace voucher
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using FA.Global;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using Control;
 
 namespace FA.Data
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using FA.Form;
 using FA.Form.Control;
 using FA.Global;
-using SmCTLib;
 
 #endregion
 

@@ -105,6 +105,7 @@ namespace voucher
 			voucherlib.voucherlib.ListGridDetails[0].BeforeEdit += new RowColEventHandler(GridCt_BeforeEdit);
 			voucherlib.voucherlib.ListGridDetails[0].AfterEdit += new RowColEventHandler(GridCt_AfterEdit);
 			voucherlib.voucherlib.ListGridDetails[0].AfterDeleteRow += new RowColEventHandler(GridCt_AfterDeleteRow);
+			voucherlib.voucherlib.ListGridDetails[1].AfterEdit += new RowColEventHandler(GridCt1_AfterEdit);
 			ContextMenu cmenu = new ContextMenu();
 			MenuItem itemNew = new MenuItem(SysMessage.Str("M24"), new EventHandler(ShowDetailBatch), Shortcut.CtrlF1);
 			cmenu.MenuItems.Add(itemNew);
@@ -1595,7 +1596,7 @@ namespace voucher
 			frm.StartPosition = FormStartPosition.CenterParent;
 			frm.Width = (voucherlib.voucherlib.frmVoucher as voucher).Width;
 			frm.Height = (voucherlib.voucherlib.frmVoucher as voucher).Height;
-			frm.Show();
+			frm.ShowDialog();
 			if (voucherlib.voucherlib.M_MODE == 'U')
 				return true;
 			if (frm.DialogResult != DialogResult.OK)
