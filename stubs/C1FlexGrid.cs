@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
-using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Globalization;
@@ -103,6 +102,11 @@ namespace C1.Win.C1FlexGrid
 
 	public class C1FlexGrid : UserControl
 	{
+		class Grid : DataGridView
+		{
+			protected override bool ProcessDialogKey(Keys k) { return (k & Keys.KeyCode) != Keys.Enter && base.ProcessDialogKey(k); }
+			protected override bool ProcessDataGridViewKey(KeyEventArgs e) { return e.KeyCode == Keys.Enter || base.ProcessDataGridViewKey(e); }
+		}
 		class EditBox : TextBox
 		{
 			protected override bool IsInputKey(Keys k) { return IsEditKey(k) || base.IsInputKey(k); }
@@ -118,7 +122,7 @@ namespace C1.Win.C1FlexGrid
 			public override string ToString() { return Text; }
 		}
 
-		protected DataGridView dg = new DataGridView();
+		protected DataGridView dg = new Grid();
 		DataView view;
 		ColumnCollection cols = new ColumnCollection();
 		RowCollection rows;
@@ -269,7 +273,7 @@ namespace C1.Win.C1FlexGrid
 
 		void MoveTo(int row, int col)
 		{
-			if (RowView(row) == null || col < 1 || col >= cols.Count) return;
+			if (RowView(row) == null || row > dg.RowCount || col < 1 || col >= cols.Count) return;
 			Column c = cols[col].Visible ? cols[col] : cols.list.Find(x => x.c != null && x.Visible);
 			if (c != null) dg.CurrentCell = dg[c.c.Index, row - 1];
 		}
@@ -348,11 +352,7 @@ namespace C1.Win.C1FlexGrid
 			edCtl.Visible = true;
 			edCtl.BringToFront();
 			edCtl.Focus();
-			if (edCtl == ed)
-			{
-				if (typed != null) ed.Select(ed.Text.Length, 0);
-				else ed.SelectAll();
-			}
+			if (edCtl == ed) ed.Select(ed.Text.Length, 0);
 		}
 
 		void FinishEdit(bool commit)
@@ -390,8 +390,13 @@ namespace C1.Win.C1FlexGrid
 			if (e.KeyCode == Keys.Escape) FinishEdit(false);
 			else if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Tab)
 			{
-				FinishEdit(true);
-				MoveNext();
+				object v;
+				if (sender == ed && !ToColumn(ed.Text, cols[edCol].dc, out v)) ed.SelectAll();
+				else
+				{
+					FinishEdit(true);
+					MoveNext();
+				}
 			}
 			else return;
 			e.Handled = e.SuppressKeyPress = true;
@@ -401,7 +406,12 @@ namespace C1.Win.C1FlexGrid
 		{
 			int row = Row, col = Col;
 			DataRowView drv = RowView(row);
-			if (e.KeyCode == Keys.F2) StartEdit(null);
+			if (e.KeyCode == Keys.Enter)
+			{
+				OnKeyDown(e);
+				if (!e.Handled) StartEdit(null);
+			}
+			else if (e.KeyCode == Keys.F2) StartEdit(null);
 			else if (e.KeyCode == Keys.Space && IsTag(col)) Toggle(row, col);
 			else if (e.KeyCode == Keys.Delete && AllowDelete && drv != null)
 			{

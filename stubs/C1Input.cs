@@ -40,7 +40,38 @@ namespace C1.Win.C1Input
 		public virtual object Value
 		{
 			get { return ParseText(Text); }
-			set { string s = FormatValue(value); if (s != Text) Text = s; }
+			set
+			{
+				string s = FormatValue(value);
+				if (s != Text) Text = s;
+				Binding b = DataBindings["Value"];
+				if (BoundDiffers(b)) b.WriteValue();
+			}
+		}
+
+		bool BoundDiffers(Binding b)
+		{
+			BindingManagerBase m = b == null ? null : b.BindingManagerBase;
+			if (m == null || m.Count == 0 || m.Position < 0) return false;
+			PropertyDescriptor p = m.GetItemProperties().Find(b.BindingMemberInfo.BindingField, true);
+			if (p == null) return false;
+			object v = p.GetValue(m.Current);
+			return !string.Equals(FormatValue(v).Trim(), Text.Trim(), StringComparison.OrdinalIgnoreCase);
+		}
+
+		protected override void OnValidating(CancelEventArgs e)
+		{
+			Binding b = DataBindings["Value"];
+			DataSourceUpdateMode mode = b == null ? DataSourceUpdateMode.Never : b.DataSourceUpdateMode;
+			if (b != null && !BoundDiffers(b)) b.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+			try
+			{
+				base.OnValidating(e);
+			}
+			finally
+			{
+				if (b != null) b.DataSourceUpdateMode = mode;
+			}
 		}
 
 		protected virtual object ParseText(string s)

@@ -14,7 +14,6 @@ namespace ReportStandIn
 	public class Report
 	{
 		public static readonly string[] Printers = { "File printer" };
-		public static string LastPreview;
 		string name;
 		DataRow header;
 		IDictionary<string, object> vars;
@@ -60,9 +59,11 @@ namespace ReportStandIn
 
 		public void Preview()
 		{
-			LastPreview = Render();
 			Form f = new Form { Text = name, Width = 900, Height = 600, StartPosition = FormStartPosition.CenterScreen, ShowInTaskbar = false };
-			f.Controls.Add(new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Dock = DockStyle.Fill, Font = new Font(FontFamily.GenericMonospace, 9), Text = LastPreview.Replace("\n", "\r\n").Replace("\r\r", "\r") });
+			TextBox t = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Dock = DockStyle.Fill, Font = new Font(FontFamily.GenericMonospace, 9) };
+			t.Text = string.Join("\r\n", Render().Split('\n').Select(l => l.TrimEnd('\r')));
+			f.Controls.Add(t);
+			f.Shown += (s, e) => t.Select(0, 0);
 			f.ShowDialog();
 			f.Dispose();
 		}

@@ -105,7 +105,7 @@ namespace tests
             Seen.Add(Text(modal));
             Action<Form> answer = null;
             lock (answers) if (answers.Count > 0) answer = answers.Dequeue();
-            if (answer != null) answer(modal);
+            if (answer != null) modal.BeginInvoke(answer, modal);
             else
             {
                 Unexpected.Add(Text(modal));

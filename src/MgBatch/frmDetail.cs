@@ -47,7 +47,11 @@ namespace MgBatch
 			if (ds.Tables["sysrpoptions"] != null && grdBatch.Cols["ket_qua_qc"] != null)
 				grdBatch.Cols["ket_qua_qc"].DataMap = new MultiColumnDictionary(ds.Tables["sysrpoptions"], "form_id", new string[] { "form_name" }, 0);
 			btnOk.Visible = edit;
-			if (!edit) btnCancel.Text = Public.M_LAN == "V" ? "&Đóng" : "&Close";
+			if (!edit)
+			{
+				btnCancel.Text = Public.M_LAN == "V" ? "&Đóng" : "&Close";
+				btnCancel.Left = btnOk.Left;
+			}
 			else if (Public.M_LAN != "V") btnCancel.Text = "&Cancel";
 			if (Public.M_LAN != "V") Text = "Lot details";
 			BindingContext[dv].PositionChanged += (s, a) => ShowItem();

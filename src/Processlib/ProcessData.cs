@@ -12,7 +12,7 @@ namespace Processlib
 	{
 		public static DateTime DfDFrom, DfDTo;
 		public static string DfMa_kh = "", SysID = "", Gridid = "SO1TranQC1";
-		public static bool List2Browse, FormFilter, Ma_Kh_Visible, MultiSelect, AutoSelectCt;
+		public static bool List2Browse, FormFilter, Ma_Kh_Visible, MultiSelect = true, AutoSelectCt = true;
 		public static DataSet dsImp;
 		public static DataView dvImp, dvImp1;
 		private static bool busy;
