@@ -97,6 +97,7 @@ namespace tests
 
         private void Tick()
         {
+            handled.RemoveWhere(f => !f.Visible);
             Form modal = null;
             foreach (Form f in Application.OpenForms)
                 if (f.Modal && f.Visible) modal = f;
@@ -123,10 +124,11 @@ namespace tests
         public void Ui(Action action)
         {
             Exception error = null;
-            Form.Invoke((MethodInvoker)delegate
+            IAsyncResult step = Form.BeginInvoke((MethodInvoker)delegate
             {
                 try { action(); } catch (Exception e) { error = e; }
             });
+            Assert.True(step.AsyncWaitHandle.WaitOne(120000), "the step did not end; dialogs seen: " + string.Join("|", Seen));
             Thread.Sleep(100);
             if (error != null) throw new Exception("step failed", error);
             Assert.True(failure == null, "unhandled: " + failure);

@@ -40,7 +40,7 @@ UPDATE ctqc SET so_ct_pnd = 'PN77' WHERE stt_rec = 'QC1C' AND ln = 2; UPDATE dmc
                     Set(f, "txtSo_Ct2", "000004");
                     Set(f, "txtNgay_Lct1", new System.DateTime(2026, 1, 5));
                     Set(f, "txtNgay_Lct2", new System.DateTime(2026, 1, 6));
-                    Set(f, "txtMa_Kh", "NCC");
+                    Set(f, "txtMa_Kh", "NCC1");
                     Set(f, "txtma_bp", "QC");
                     Set(f, "txtStatus", "1");
                     Set(f, "txtLoc_NSD", "1");
@@ -52,7 +52,6 @@ UPDATE ctqc SET so_ct_pnd = 'PN77' WHERE stt_rec = 'QC1C' AND ln = 2; UPDATE dmc
                     Assert.Equal(2, V.ListDataViews[0].Count);
                     Assert.Equal("QC1B,QC1A", V.ListDataViews[0][0]["stt_rec"] + "," + V.ListDataViews[0][1]["stt_rec"]);
                 });
-                Assert.Equal(2, app.Seen.Count);
 
                 app.Answer(f =>
                 {

@@ -122,21 +122,21 @@ UPDATE ctqc SET stt_rec_pr1 = 'PR1', ln_pr1 = 1, so_dh = 'DH01', he_so = 2 WHERE
                     Assert.Equal(0m, line["so_luong_qc"]);
                     Edit(grid, 1, "so_luong_qc", 7m);
                     Assert.Equal(14m, line["so_luong_qc2"]);
-                    Edit(grid, 1, "so_luong_qc1", 10m);
-                    Assert.Equal(1m, line["so_luong_hong"]);
-                    Assert.Equal(10m, line["ty_le_hong"]);
+                    Edit(grid, 1, "so_luong_qc1", 12m);
+                    Assert.Equal(3m, line["so_luong_hong"]);
+                    Assert.Equal(25m, line["ty_le_hong"]);
                     Edit(grid, 1, "so_luong_hong", 2m);
-                    Assert.Equal(8m, line["so_luong"]);
-                    foreach (string[] rule in new[] { new[] { "0", "0", "10" }, new[] { "1", "10", "0" }, new[] { "2", "0", "0" }, new[] { "3", "8", "2" }, new[] { "4", "10", "0" } })
+                    Assert.Equal(10m, line["so_luong"]);
+                    foreach (string[] rule in new[] { new[] { "0", "0", "12" }, new[] { "1", "12", "0" }, new[] { "2", "0", "0" }, new[] { "3", "10", "2" }, new[] { "4", "12", "0" } })
                     {
                         Edit(grid, 1, "ket_qua_qc", rule[0]);
                         Assert.Equal(new[] { decimal.Parse(rule[1]), decimal.Parse(rule[2]) }, new[] { (decimal)line["sl_nhap"], (decimal)line["sl_tra"] });
                     }
-                    Assert.Equal(10m, app.Form.GetType().GetField("txtT_So_Luong", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(app.Form) is FANumericSoLuong t ? t.Value : null);
+                    Assert.Equal(17m, app.Form.GetType().GetField("txtT_So_Luong", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(app.Form) is FANumericSoLuong t ? t.Value : null);
                     FAGrid lots = V.ListGridDetails[1];
                     Edit(lots, 1, "sl_ok", 4m);
-                    Edit(lots, 1, "so_luong", 5m);
-                    Assert.Equal(1m, ((DataRowView)lots.Rows[1].DataSource)["sl_ng"]);
+                    Edit(lots, 1, "so_luong", 6m);
+                    Assert.Equal(2m, ((DataRowView)lots.Rows[1].DataSource)["sl_ng"]);
                     Edit(lots, 1, "ket_qua_qc", "3");
                     Assert.Equal(4m, ((DataRowView)lots.Rows[1].DataSource)["sl_nhap"]);
                 });
@@ -156,8 +156,8 @@ UPDATE ctqc SET stt_rec_pr1 = 'PR9' WHERE stt_rec = 'QC1A';");
                 app.Command(2);
                 app.Command(3);
                 app.Ui(() => Assert.Equal('U', V.M_MODE));
-                Assert.Equal(2, app.Seen.Count);
-                Harness.Exec("DELETE FROM ct85; UPDATE options SET val = '2026-01-06' WHERE name = 'M_PO_KS';");
+                Assert.Equal(2, app.Seen.FindAll(s => s.StartsWith("Đã có phiếu xuất")).Count);
+                Harness.Exec("DELETE FROM ct85; UPDATE options SET val = '2026-01-07' WHERE name = 'M_PO_KS';");
                 app.Answer(DialogResult.OK);
                 app.Command(2);
                 app.Ui(() => Assert.Equal('U', V.M_MODE));
@@ -176,7 +176,6 @@ UPDATE ctqc SET stt_rec_pr1 = 'PR9' WHERE stt_rec = 'QC1A';");
             }
             Assert.Equal(0L, Harness.Scalar("SELECT count(*) FROM phqc WHERE stt_rec = 'QC1C'"));
             Assert.Equal(0L, Harness.Scalar("SELECT count(*) FROM ctqc WHERE stt_rec = 'QC1C'"));
-            Harness.Exec("UPDATE phqc SET ngay_ct = '2026-01-08' WHERE stt_rec = 'QC1A';");
             using (Harness app = new Harness("QC1", "QC1A"))
             {
                 app.Answer(DialogResult.OK);

@@ -41,7 +41,7 @@ namespace voucherlib
 
         public BitArray curMenuItemEnableState = new BitArray(15, true);
         public MenuItem[] MenuItems;
-        public ToolBarButton[] ToolBarButtons;
+        public ToolStripButton[] ToolBarButtons;
 
         public static string GetPhWhere(string filter)
         {
@@ -124,27 +124,23 @@ namespace voucherlib
             Shortcut[] keys = { Shortcut.CtrlN, Shortcut.None, Shortcut.CtrlE, Shortcut.CtrlDel, Shortcut.CtrlS, Shortcut.None, Shortcut.CtrlP, Shortcut.CtrlF,
                 Shortcut.CtrlL, Shortcut.CtrlShiftF1, Shortcut.CtrlShiftF2, Shortcut.CtrlShiftF3, Shortcut.CtrlShiftF4, Shortcut.F5, Shortcut.AltF4 };
             MenuItems = new MenuItem[15];
-            ToolBarButtons = new ToolBarButton[15];
-            ToolBar toolBar = new ToolBar();
-            toolBar.Appearance = ToolBarAppearance.Flat;
-            toolBar.TextAlign = ToolBarTextAlign.Right;
-            toolBar.ButtonSize = new Size(20, 20);
+            ToolBarButtons = new ToolStripButton[15];
+            ToolStrip toolBar = new ToolStrip();
+            toolBar.GripStyle = ToolStripGripStyle.Hidden;
             for (int i = 0; i < 15; i++)
             {
                 int command = i;
                 MenuItems[i] = new MenuItem(texts[i], delegate { Execute(command); }, keys[i]);
-                ToolBarButtons[i] = new ToolBarButton(texts[i].Replace("&", ""));
-                ToolBarButtons[i].Tag = i;
-                toolBar.Buttons.Add(ToolBarButtons[i]);
+                ToolBarButtons[i] = new ToolStripButton(texts[i].Replace("&", ""), null, delegate { Execute(command); });
+                toolBar.Items.Add(ToolBarButtons[i]);
             }
-            toolBar.ButtonClick += delegate(object sender, ToolBarButtonClickEventArgs e) { Execute((int)e.Button.Tag); };
             form.Menu = new MainMenu(new[] { new MenuItem(en ? "&Voucher" : "&Chứng từ", MenuItems) });
             statusBar = new StatusBar();
             form.Controls.Add(toolBar);
             form.Controls.Add(statusBar);
         }
 
-        public void frmVoucher_Refresh_Menu(BitArray state, MenuItem[] items, ToolBarButton[] buttons)
+        public void frmVoucher_Refresh_Menu(BitArray state, MenuItem[] items, ToolStripButton[] buttons)
         {
             for (int i = 0; i < items.Length; i++)
                 items[i].Enabled = buttons[i].Enabled = state[i];
@@ -211,6 +207,7 @@ namespace voucherlib
             Call("AddNew");
             VoucherDefault.LastCreated.Apply(drvPh);
             cmPh.EndCurrentEdit();
+            cmPh.Refresh();
             cmPh_PositionChanged(null, null);
             FocusFirst();
         }

@@ -66,10 +66,8 @@ namespace FA.Form
 			cm = (CurrencyManager)BindingContext[dv];
 			cm.PositionChanged += delegate { drv = cm.Position >= 0 && cm.Position < dv.Count ? dv[cm.Position] : null; };
 			drv = dv.Count > 0 ? dv[Math.Max(cm.Position, 0)] : null;
-			string title = Public.Get_String(Sql.GetValue(Public.syscn, "sysmessage", Public.M_LAN == "E" ? "msg_e" : "msg_v",
-				"sysid = '" + sysId.Replace("'", "''") + "' AND msg_id = '000'"));
-			if (title != "")
-				Text = title;
+			if (Text == "")
+				Text = Public.M_LAN == "E" ? "Select documents" : "Chọn chứng từ";
 			base.OnLoad(e);
 		}
 	}
