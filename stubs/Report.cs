@@ -64,6 +64,8 @@ namespace ReportStandIn
 			t.Text = string.Join("\r\n", Render().Split('\n').Select(l => l.TrimEnd('\r')));
 			f.Controls.Add(t);
 			f.Shown += (s, e) => t.Select(0, 0);
+			f.KeyPreview = true;
+			f.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) f.Close(); };
 			f.ShowDialog();
 			f.Dispose();
 		}

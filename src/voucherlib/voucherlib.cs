@@ -110,7 +110,6 @@ namespace voucherlib
             foreach (System.Windows.Forms.Control c in parent.Controls)
             {
                 if (c.DataBindings.Count > 0 && c is TextBoxBase) ((TextBoxBase)c).ReadOnly = view;
-                else if (c.DataBindings.Count > 0 && view) c.Enabled = false;
                 LockControls(c, view);
             }
         }
@@ -150,6 +149,8 @@ namespace voucherlib
         {
             if (!vlib.curMenuItemEnableState[command]) return;
             frmVoucher.Validate();
+            System.Windows.Forms.Control active = frmVoucher.ActiveControl;
+            if (active != null && active.DataBindings["Value"] != null) active.DataBindings["Value"].WriteValue();
             if (cmPh.Count > 0) cmPh.EndCurrentEdit();
             switch (command)
             {
