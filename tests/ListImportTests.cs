@@ -22,12 +22,12 @@ INSERT INTO ct77 (stt_rec, ln, ma_vt, dvt, ma_kho, stt_rec_dh, so_dh, ln_dh, so_
 INSERT INTO ctlo (stt_rec, ln_item, ln, ma_kho, ma_vt, ma_lo, dvt, so_luong) VALUES ('NM1', 1, 1, 'K1', 'VT2', 'LO1', 'CUON', 9);", DateTime.Today.ToString("yyyy-MM-dd")));
         }
 
-        private static Harness NewVoucher()
+        private static Harness NewVoucher(Action<Form> filter = null)
         {
             Harness app = new Harness();
             app.Command(0);
             app.Ui(() => V.drvPh["ma_gd"] = 2);
-            app.Answer(f => ((Button)f.Controls.Find("btnOk", true)[0]).PerformClick());
+            app.Answer(f => { if (filter != null) filter(f); ((Button)f.Controls.Find("btnOk", true)[0]).PerformClick(); });
             return app;
         }
 
@@ -65,15 +65,31 @@ INSERT INTO ctlo (stt_rec, ln_item, ln, ma_kho, ma_vt, ma_lo, dvt, so_luong) VAL
                     Assert.Equal("NCC1", V.drvPh["ma_kh"]);
                 });
                 Assert.Empty(app.Unexpected);
+                app.Answer(DialogResult.Cancel);
+                app.Ui(() => app.Form.RetrieveItemsFromPXA());
+                app.Ui(() => Assert.Equal("QCTran", FA.Global.Public.SysID));
             }
         }
 
         [Fact]
         public void Lines_and_lots_come_from_a_purchase_receipt()
         {
-            using (Harness app = NewVoucher())
+            string unknown = null;
+            using (Harness app = NewVoucher(f =>
             {
+                FATextBox kh = (FATextBox)f.Controls.Find("txtMa_kh", true)[0];
+                kh.Value = "NCC1";
+                VoucherTests.Leave(kh);
+                kh.Value = "NCC9";
+                VoucherTests.Leave(kh);
+                unknown = Convert.ToString(((FALabel)f.Controls.Find("lblTen_kh", true)[0]).Value);
+                kh.Value = "NCC1";
+                VoucherTests.Leave(kh);
+            }))
+            {
+                app.Answer(DialogResult.Cancel);
                 app.Ui(() => app.Form.RetrieveItemsFromPO1());
+                Assert.Equal("", unknown);
                 app.Ui(() =>
                 {
                     Assert.Equal(1, frmList.dv.Count);

@@ -16,7 +16,7 @@ namespace tests
                 + Data.Voucher("QC1C", "000003", "2026-01-07") + "UPDATE dmct SET so_ct = '000003', m_sl_ct0 = 2;");
         }
 
-        private static void Leave(System.Windows.Forms.Control control)
+        internal static void Leave(System.Windows.Forms.Control control)
         {
             typeof(System.Windows.Forms.Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
         }
@@ -29,6 +29,7 @@ namespace tests
         [Fact]
         public void Start_opens_the_newest_vouchers_or_the_one_asked_for_and_browses()
         {
+            Harness.Exec("UPDATE phqc SET ma_gd = 2 WHERE stt_rec = 'QC1B'");
             using (Harness app = new Harness())
             {
                 app.Ui(() =>
@@ -41,7 +42,8 @@ namespace tests
                 app.Command(12);
                 app.Ui(() => Assert.Equal("QC1B", V.curVoucherID));
                 app.Command(10);
-                app.Ui(() => Assert.Equal("QC1C", V.curVoucherID));
+                app.Ui(() => Assert.Equal(new[] { "QC1C", "True", "False" }, new[] { V.curVoucherID,
+                    V.ListGridDetails[0].Cols["so_luong_nhap1"].Visible.ToString(), V.ListGridDetails[0].Cols["pass"].Visible.ToString() }));
                 app.Answer(f => { ((FAGrid)f.Controls[0]).Select(2, 1); f.DialogResult = DialogResult.OK; });
                 app.Command(8);
                 app.Ui(() => Assert.Equal("QC1B", V.curVoucherID));
@@ -201,6 +203,8 @@ UPDATE ctqc SET stt_rec_pr1 = 'PR1', ln_pr1 = 1, so_luong_qc = 10 WHERE stt_rec 
                 app.Command(4);
                 app.Ui(() => Assert.Equal('E', V.M_MODE));
                 Assert.Contains(app.Seen, s => s.Contains("ma_vt"));
+                app.Command(4);
+                Assert.Single(app.Seen, s => s == FA.Global.Options.Str("M_SURE_POST"));
             }
         }
     }

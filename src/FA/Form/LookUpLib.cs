@@ -42,6 +42,8 @@ namespace FA.Form
                     txt.Value = "";
                     lbl.Value = "";
                 }
+                else
+                    lbl.Value = "";
             };
         }
 

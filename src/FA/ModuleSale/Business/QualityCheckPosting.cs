@@ -115,7 +115,7 @@ namespace FA.Business {
 
                         if (dtsChangesTmp != null) Tmp.SaveData(dtsChangesTmp);
 
-                        if (!PostQC.Post())
+                        if (Ph.Exception == null && Ct.Exception == null && Tmp.Exception == null && !PostQC.Post())
                         {
                             AffectedRecords = 0;
                             return;

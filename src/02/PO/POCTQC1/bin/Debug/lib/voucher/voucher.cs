@@ -383,7 +383,10 @@ namespace voucher
 				frm.txtNgay_Ct2.Value = DateTime.Now;
 				frm.StartPosition = FormStartPosition.CenterParent;
 				if (frm.ShowDialog() != DialogResult.OK)
+				{
+					Public.SysID = OldSysID;
 					return;
+				}
 
 				Inctpxa boObject = new Inctpxa();
 				boObject.VoucherNumber = so_ct_loc ;
@@ -1560,10 +1563,13 @@ namespace voucher
 			{
 				voucherlib.voucherlib.ListGridDetails[0].Cols["so_luong_nhap1"].Visible = false;
 				voucherlib.voucherlib.ListGridDetails[0].Cols["so_luong_qc2"].Visible = false;
+				voucherlib.voucherlib.ListGridDetails[0].Cols["pass"].Visible = true;
 			}
 			else
 			{
 				voucherlib.voucherlib.ListGridDetails[0].Cols["pass"].Visible = false;
+				voucherlib.voucherlib.ListGridDetails[0].Cols["so_luong_nhap1"].Visible = true;
+				voucherlib.voucherlib.ListGridDetails[0].Cols["so_luong_qc2"].Visible = true;
 			}
 		}		
 		private void ShowDetailBatch(object sender, EventArgs e)
