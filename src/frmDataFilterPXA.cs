@@ -33,7 +33,7 @@ namespace voucher
             InitializeComponent();
         }
 
-                private void frmDataFilter_Load(object sender, EventArgs e)
+        private void frmDataFilterPXA_Load(object sender, EventArgs e)
         {
             string branchrights = SmRightsLib.VoucherRights.GetBranchRights();
             string lstrFilter = string.Format("inlist(ma_dvcs,\'{0}\')", branchrights);
@@ -135,7 +135,8 @@ namespace voucher
             this.txtSo_ct.Name = "txtSo_ct";
             this.txtSo_ct.OldValue = null;
             this.txtSo_ct.PostValidation.Validation = C1.Win.C1Input.PostValidationTypeEnum.Required;
-            this.txtSo_ct.PreValidation.Inherit = ((C1.Win.C1Input.PreValidationInheritFlags)(224));
+            this.txtSo_ct.PreValidation.Inherit = ((C1.Win.C1Input.PreValidationInheritFlags)(((C1.Win.C1Input.PreValidationInheritFlags.KeyMask | C1.Win.C1Input.PreValidationInheritFlags.RangeMinMax) 
+            | C1.Win.C1Input.PreValidationInheritFlags.RangeLength)));
             this.txtSo_ct.PreValidation.Validation = C1.Win.C1Input.PreValidationTypeEnum.Required;
             this.txtSo_ct.Size = new System.Drawing.Size(85, 20);
             this.txtSo_ct.TabIndex = 3;
@@ -162,7 +163,8 @@ namespace voucher
             this.txtMa_dvcs.Name = "txtMa_dvcs";
             this.txtMa_dvcs.OldValue = null;
             this.txtMa_dvcs.PostValidation.Validation = C1.Win.C1Input.PostValidationTypeEnum.Required;
-            this.txtMa_dvcs.PreValidation.Inherit = ((C1.Win.C1Input.PreValidationInheritFlags)(224));
+            this.txtMa_dvcs.PreValidation.Inherit = ((C1.Win.C1Input.PreValidationInheritFlags)(((C1.Win.C1Input.PreValidationInheritFlags.KeyMask | C1.Win.C1Input.PreValidationInheritFlags.RangeMinMax) 
+            | C1.Win.C1Input.PreValidationInheritFlags.RangeLength)));
             this.txtMa_dvcs.PreValidation.Validation = C1.Win.C1Input.PreValidationTypeEnum.Required;
             this.txtMa_dvcs.Size = new System.Drawing.Size(85, 20);
             this.txtMa_dvcs.TabIndex = 0;
@@ -207,7 +209,7 @@ namespace voucher
             this.Controls.Add(this.faGroupBox1);
             this.Controls.Add(this.btnOk);
             this.Name = "frmDataFilterPXA";
-            this.Load += new System.EventHandler(this.frmDataFilter_Load);
+            this.Load += new System.EventHandler(this.frmDataFilterPXA_Load);
             this.faGroupBox1.ResumeLayout(false);
             this.faGroupBox1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.txtNgay_Ct2)).EndInit();

@@ -35,7 +35,7 @@ namespace voucher
 		public static DataTable dtImp;
 		public static DataTable dtImp1;
 		public static DataRowView drvImp;
-		public static FA.Form.Control.FAGrid gridLooUp1;		
+		public static FA.Form.Control.FAGrid gridLookUp1;		
 		public static DateTime ngay_ct1_loc;
 		public static DateTime ngay_ct2_loc;		
 		private FA.Form.Control.FATabControl tabCt;
@@ -405,12 +405,12 @@ namespace voucher
 				formMain.SetSecurity = false;
 				frmList.boObject = boObject;
 				frmList.FormList = formMain;
-				frmList.FormList.Load += new EventHandler(this.FomImport_LoadPXA);
+				frmList.FormList.Load += new EventHandler(this.FormImport_LoadPXA);
 				formMain.Show();
 				Public.SysID = OldSysID;				
 			}
 		}
-		public void FomImport_LoadPXA(object sender, EventArgs e)
+		public void FormImport_LoadPXA(object sender, EventArgs e)
 		{
 
 			dsImp = frmList.ds;
@@ -429,18 +429,18 @@ namespace voucher
 
 			frmList.FormList.grdLookUp.KeyUp += new KeyEventHandler(grdKeyup);
 
-			gridLooUp1 = new FA.Form.Control.FAGrid();
-			gridLooUp1.Location = new Point(0, frmList.FormList.grdLookUp.Size.Height + 25);
-			gridLooUp1.Size = frmList.FormList.grdLookUp.Size;
-			gridLooUp1.AutoResize = false;
-			frmList.FormList.Controls.Add(gridLooUp1);
+			gridLookUp1 = new FA.Form.Control.FAGrid();
+			gridLookUp1.Location = new Point(0, frmList.FormList.grdLookUp.Size.Height + 25);
+			gridLookUp1.Size = frmList.FormList.grdLookUp.Size;
+			gridLookUp1.AutoResize = false;
+			frmList.FormList.Controls.Add(gridLookUp1);
 
 			dtImp1 = dsImp.Tables["ctqtgc12"];
 			dvImp1 = new DataView(dtImp1);
 
-			gridLooUp1.SetDataBinding(dvImp1, null);
-			gridLooUp1.SetGridDefine("QRctqtgc12");
-			gridLooUp1.AllowEditing = true;
+			gridLookUp1.SetDataBinding(dvImp1, null);
+			gridLookUp1.SetGridDefine("QRctqtgc12");
+			gridLookUp1.AllowEditing = true;
 
 			frmList.FormList.cm.PositionChanged += new EventHandler(cm_PositionChanged);
 			if (frmList.FormList.cm.Count > 0)
@@ -534,10 +534,10 @@ namespace voucher
 			formMain.SetSecurity = false;
 			frmList.boObject = boObject;
 			frmList.FormList = formMain;
-			frmList.FormList.Load += new EventHandler(this.FomImport_Load);
+			frmList.FormList.Load += new EventHandler(this.FormImport_Load);
 			formMain.Show();
 		}
-		public void FomImport_Load(object sender, EventArgs e)
+		public void FormImport_Load(object sender, EventArgs e)
 		{
 
 			dsImp = frmList.ds;
@@ -556,24 +556,24 @@ namespace voucher
 
 			frmList.FormList.grdLookUp.KeyUp += new KeyEventHandler(grdKeyup);
 			frmList.FormList.grdLookUp.MouseClick += new MouseEventHandler(grdMouseClick);
-			gridLooUp1 = new FA.Form.Control.FAGrid();
-			gridLooUp1.Location = new Point(0, frmList.FormList.grdLookUp.Size.Height + 25);
-			gridLooUp1.Size = frmList.FormList.grdLookUp.Size;
-			gridLooUp1.AutoResize = false;
-			frmList.FormList.Controls.Add(gridLooUp1);
+			gridLookUp1 = new FA.Form.Control.FAGrid();
+			gridLookUp1.Location = new Point(0, frmList.FormList.grdLookUp.Size.Height + 25);
+			gridLookUp1.Size = frmList.FormList.grdLookUp.Size;
+			gridLookUp1.AutoResize = false;
+			frmList.FormList.Controls.Add(gridLookUp1);
 
 			dtImp1 = dsImp.Tables["ct77"];
 			dvImp1 = new DataView(dtImp1);
 			dvImp1.Sort = "ma_vt";
-			gridLooUp1.SetDataBinding(dvImp1, null);
-			gridLooUp1.SetGridDefine("Poctpr1");
-			gridLooUp1.AllowEditing = true;
-			gridLooUp1.MouseClick += new MouseEventHandler(grdMouseClick1);
-			for (int k = 1; k < gridLooUp1.Cols.Count - 2; k++)
+			gridLookUp1.SetDataBinding(dvImp1, null);
+			gridLookUp1.SetGridDefine("Poctpr1");
+			gridLookUp1.AllowEditing = true;
+			gridLookUp1.MouseClick += new MouseEventHandler(grdMouseClick1);
+			for (int k = 1; k < gridLookUp1.Cols.Count - 2; k++)
 			{
-				if (String.Compare(gridLooUp1.Cols[k].Name.ToUpper(), "SO_LUONG") != 0)
-					if (String.Compare(gridLooUp1.Cols[k].Name.ToUpper(), "TAG") != 0)
-						gridLooUp1.Cols[k].AllowEditing = false;
+				if (String.Compare(gridLookUp1.Cols[k].Name.ToUpper(), "SO_LUONG") != 0)
+					if (String.Compare(gridLookUp1.Cols[k].Name.ToUpper(), "TAG") != 0)
+						gridLookUp1.Cols[k].AllowEditing = false;
 			}
 
 			frmList.FormList.cm.PositionChanged += new EventHandler(cm_PositionChanged);
@@ -802,11 +802,11 @@ namespace voucher
 		{
 			dvImp1.RowFilter = "stt_rec = '" + Public.Get_String(frmList.drv["stt_rec"]) + "'";
 
-			if (e.Clicks == 1 & Strings.Trim(gridLooUp1.Cols[gridLooUp1.Col].Name.ToUpper()) == "TAG")
+			if (e.Clicks == 1 & Strings.Trim(gridLookUp1.Cols[gridLookUp1.Col].Name.ToUpper()) == "TAG")
 			{
 				SelectRow1();
 			}
-			gridLooUp1.Refresh();
+			gridLookUp1.Refresh();
 		}
 		private static void grdKeyup2(object sender, KeyEventArgs e)
 		{
@@ -836,8 +836,7 @@ namespace voucher
 		private static void SelectRow2()
 		{
 			frmList.drv.BeginEdit();
-			int tem1 = Public.Get_Int(frmList.drv["tag"]);
-			if (tem1 == 1)
+			if (Public.Get_Int(frmList.drv["tag"]) == 1)
 			{
 				frmList.drv["tag"] = 1;
 				SelectRowsCt2(1);
@@ -857,7 +856,7 @@ namespace voucher
 				dr["tag"] = lType;
 				dr.EndEdit();
 			}
-			gridLooUp1.Refresh();
+			gridLookUp1.Refresh();
 		}
 		public static void SelectRowsCt2(string stt_rec, int lType)
 		{
@@ -868,7 +867,7 @@ namespace voucher
 			{
 				dv[i]["tag"] = lType;
 			}
-			gridLooUp1.Refresh();
+			gridLookUp1.Refresh();
 		}
 		private static void grdMouseClick2(Object sender, MouseEventArgs e)
 		{
@@ -1119,9 +1118,9 @@ namespace voucher
 						if (so_luong_qc == Public.Get_Decimal(grid.Tag)) break;
 						if (stt_rec_pr1 != "")
 						{
-							decimal dbl_tonghutz11 = Public.Get_Decimal(Sql.SQLExecuteScalar(Public.cn, "SELECT a.so_luong FROM ct77 a left join ph77 b ON a.stt_rec = b.stt_rec WHERE a.stt_rec = '" + stt_rec_pr1.Replace("'", "''") + "' AND a.ln = " + ln_pr1 + " AND b.status <> '0'"));
+							decimal dbl_so_luong_pr1 = Public.Get_Decimal(Sql.SQLExecuteScalar(Public.cn, "SELECT a.so_luong FROM ct77 a left join ph77 b ON a.stt_rec = b.stt_rec WHERE a.stt_rec = '" + stt_rec_pr1.Replace("'", "''") + "' AND a.ln = " + ln_pr1 + " AND b.status <> '0'"));
 							decimal dbl_sluongthucte = Public.Get_Decimal(Sql.SQLExecuteScalar(Public.cn, "SELECT sum(a.so_luong_qc) FROM ctqc a left join phqc b ON a.stt_rec = b.stt_rec WHERE a.stt_rec_pr1 = '" + stt_rec_pr1.Replace("'", "''") + "' AND a.ln_pr1 = " + ln_pr1 + " AND a.stt_rec <> '" + Public.Get_String(voucherlib.voucherlib.curVoucherID).Replace("'", "''") + "' AND b.status <> '0'")) + so_luong_qc;
-							if (dbl_sluongthucte > dbl_tonghutz11)
+							if (dbl_sluongthucte > dbl_so_luong_pr1)
 							{
 								Msg.Alert(Message.Str("508"));
 								dr["so_luong_qc"] = so_luong_qc = 0;
@@ -1138,9 +1137,9 @@ namespace voucher
 						
 						if (stt_rec_pr1 != "")
 						{
-							decimal dbl_tonghutz11 = Public.Get_Decimal(Sql.SQLExecuteScalar(Public.cn, "SELECT a.so_luong FROM ct77 a left join ph77 b ON a.stt_rec = b.stt_rec WHERE a.stt_rec = '" + stt_rec_pr1.Replace("'", "''") + "' AND a.ln = " + ln_pr1 + " AND b.status <> '0'"));
+							decimal dbl_so_luong_pr1 = Public.Get_Decimal(Sql.SQLExecuteScalar(Public.cn, "SELECT a.so_luong FROM ct77 a left join ph77 b ON a.stt_rec = b.stt_rec WHERE a.stt_rec = '" + stt_rec_pr1.Replace("'", "''") + "' AND a.ln = " + ln_pr1 + " AND b.status <> '0'"));
 							decimal dbl_sluongthucte = Public.Get_Decimal(Sql.SQLExecuteScalar(Public.cn, "SELECT sum(a.so_luong_qc) FROM ctqc a left join phqc b ON a.stt_rec = b.stt_rec WHERE a.stt_rec_pr1 = '" + stt_rec_pr1.Replace("'", "''") + "' AND a.ln_pr1 = " + ln_pr1 + " AND a.stt_rec <> '" + Public.Get_String(voucherlib.voucherlib.curVoucherID).Replace("'", "''") + "' AND b.status <> '0'")) + so_luong_qc;
-							if (dbl_sluongthucte > dbl_tonghutz11)
+							if (dbl_sluongthucte > dbl_so_luong_pr1)
 							{
 								Msg.Alert(Message.Str("508"));
 								dr["so_luong_qc"] = so_luong_qc = 0;
@@ -1170,7 +1169,7 @@ namespace voucher
 						LookUpLib lookup4 = new LookUpLib(ma_loi, true, true, "dmloi");
 						if (lookup4.drvReturn != null)
 						{
-							dr["ma_loi"] = ma_kho = Public.Get_String(lookup4.drvReturn["ma_loi"]);
+							dr["ma_loi"] = ma_loi = Public.Get_String(lookup4.drvReturn["ma_loi"]);
 						}
                         break;
 				case "ma_nv":

@@ -14,7 +14,7 @@ namespace tests
                 + Data.Voucher("QC1C", "000003", "2026-01-07"));
             if (Public.cn == null || Public.cn.State != ConnectionState.Open)
             {
-                Public.CreateConnetion();
+                Public.CreateConnection();
                 Public.CreatePublic();
             }
             voucherlib.voucherlib.Ma_Ct = "QC1";

@@ -15,7 +15,7 @@ namespace FA.Global
         public static string M_LAN = "V";
         public static string Rpts_Path = "";
 
-        public static void CreateConnetion()
+        public static void CreateConnection()
         {
             cn = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["cn"].ConnectionString);
             cn.Open();
