@@ -61,8 +61,7 @@ namespace FA.Business {
             sSQLfx += string.Format(" WHERE status IN ('1', '2') AND stt_rec IN (SELECT stt_rec FROM ({0}) a)", strSQL);
             FA.Global.Sql.SQLRetrieve(FA.Global.Public.cn, sSQLfx, "phxx", ref dt);
             tmp_phxx = dt.Tables["phxx"];
-            System.Data.DataTable test = tmp_phxx;
-            test.PrimaryKey = new System.Data.DataColumn[] { tmp_phxx.Columns["stt_rec"] };
+            tmp_phxx.PrimaryKey = new DataColumn[] { tmp_phxx.Columns["stt_rec"] };
 
             DataRelation r11 = new DataRelation("rPh_Ct", tmp_phxx.Columns["stt_rec"], tmp_ct.Columns["stt_rec"], false);
             dt.Relations.Add(r11);

@@ -27,8 +27,7 @@ namespace FA.Business {
                 Ph.SetDataRelation("ten_gd", "ten_gd", "dmmagd", "ma_gd, ma_ct", "dmmagd", "ma_gd, ma_ct", "Phqc", "ma_ct = '" + voucherlib.voucherlib.Ma_Ct + "'", null, true);
 
                 tmp_ph = Ph.ReadData();
-                System.Data.DataTable test1 = tmp_ph;
-                test1.PrimaryKey = new System.Data.DataColumn[] { tmp_ph.Columns["Stt_Rec"] };
+                tmp_ph.PrimaryKey = new DataColumn[] { tmp_ph.Columns["Stt_Rec"] };
 
                 Ct = new Table("ctqc");
                 Ct.Group = CtGroup;
@@ -41,8 +40,7 @@ namespace FA.Business {
                 }
                 Ct.SetDataRelation("ten_vt, ten_vt2, gia_ton, sua_tk_vt, weight, volume, lo_yn", "ten_vt, ten_vt2, gia_ton, sua_tk_vt, weight, volume, lo_yn", "dmvt", "ma_vt", "dmvt", "ma_vt", "ctqc", null, null, false);
                 tmp_ct = Ct.ReadData();
-                System.Data.DataTable test = tmp_ct;
-                test.PrimaryKey = new System.Data.DataColumn[] { tmp_ct.Columns["Stt_Rec"], tmp_ct.Columns["Ln"] };
+                tmp_ct.PrimaryKey = new DataColumn[] { tmp_ct.Columns["Stt_Rec"], tmp_ct.Columns["Ln"] };
 
                 DataTable tmp_ctlo;
                 DataTier ctlo;
@@ -60,8 +58,7 @@ namespace FA.Business {
                 
                 ctlo.SetDataRelation("ten_vt", "ten_vt", "dmvt", "ma_vt", "dmvt", "ma_vt", "ctloqc1", null, null, false);
                 tmp_ctlo = ctlo.ReadData();
-                System.Data.DataTable test2 = tmp_ctlo;
-                test2.PrimaryKey = new System.Data.DataColumn[] { tmp_ctlo.Columns["Stt_Rec"], tmp_ctlo.Columns["Ln_Item"], tmp_ctlo.Columns["Ln"] };
+                tmp_ctlo.PrimaryKey = new DataColumn[] { tmp_ctlo.Columns["Stt_Rec"], tmp_ctlo.Columns["Ln_Item"], tmp_ctlo.Columns["Ln"] };
 
                 dt.Tables.Add(tmp_ct);
                 dt.Tables.Add(tmp_ph);
@@ -94,28 +91,28 @@ namespace FA.Business {
             DataTier Ph = null;
             DataTable dtsChangesCt = null;
             DataTier Ct = null;
-            DataTable dtsChangesTmp = null;
-            DataTier Tmp = null;
+            DataTable dtsChangesCtlo = null;
+            DataTier Ctlo = null;
 
             try {
                 Exception = null;
                 if (dsDataSet != null && dsDataSet.HasChanges()) {
                     dtsChangesPh = dsDataSet.Tables["phqc"].GetChanges();
                     dtsChangesCt = dsDataSet.Tables["ctqc"].GetChanges();
-                    dtsChangesTmp = dsDataSet.Tables["ctloqc1"].GetChanges();
+                    dtsChangesCtlo = dsDataSet.Tables["ctloqc1"].GetChanges();
 
                     if (dtsChangesCt != null || dtsChangesPh != null)
                     {
                         Ct = new Table("ctqc");
                         Ph = new Table("phqc");
-                        Tmp = new Table("ctloqc1");
+                        Ctlo = new Table("ctloqc1");
 
                         if (dtsChangesPh != null) Ph.SaveData(dtsChangesPh);
                         if (dtsChangesCt != null) Ct.SaveData(dtsChangesCt);
 
-                        if (dtsChangesTmp != null) Tmp.SaveData(dtsChangesTmp);
+                        if (dtsChangesCtlo != null) Ctlo.SaveData(dtsChangesCtlo);
 
-                        if (Ph.Exception == null && Ct.Exception == null && Tmp.Exception == null && !PostQC.Post())
+                        if (Ph.Exception == null && Ct.Exception == null && Ctlo.Exception == null && !PostQC.Post())
                         {
                             AffectedRecords = 0;
                             return;
@@ -129,12 +126,12 @@ namespace FA.Business {
                             dsDataSet.Tables["ctqc"].AcceptChanges();
                         }
 
-                        if (Tmp.Exception != null) {
+                        if (Ctlo.Exception != null) {
                             AffectedRecords = 0;
-                            throw Tmp.Exception;
+                            throw Ctlo.Exception;
                         } else
                         {
-                            AffectedRecords = Tmp.AffectedRecords;
+                            AffectedRecords = Ctlo.AffectedRecords;
                             dsDataSet.Tables["ctloqc1"].AcceptChanges();
                         }
 
@@ -156,8 +153,8 @@ namespace FA.Business {
                 Ph = null;
                 dtsChangesCt = null;
                 Ct = null;
-                dtsChangesTmp = null;
-                Tmp = null;
+                dtsChangesCtlo = null;
+                Ctlo = null;
             }
         }
         public static bool TrySearch(string _lulist, string _lukey)
