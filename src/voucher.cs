@@ -316,7 +316,7 @@ namespace voucher
 					drct["loai_vt_xuat"] = dvImp1[j]["loai_vt_xuat"];
 					decimal so_luong = Public.Get_Decimal(dvImp1[j]["so_luong"]);
 					drct["so_luong_qc"] = so_luong;
-                    drct["so_luong_qc2"] = so_luong * dbl_he_so;
+                    drct["so_luong_qc2"] = so_luong * Public.Get_Decimal(drct["he_so"]);
 					drct["so_luong_nhap"] = so_luong;
 					drct["so_luong"] = so_luong;
 					int ln_iNew = Int16.MinValue;
@@ -1193,7 +1193,8 @@ namespace voucher
 			voucherlib.voucherlib.drvPh["t_so_luong"] = (voucherlib.voucherlib.frmVoucher as voucher).txtT_So_Luong.Value = dbl_T_So_luong;
 			voucherlib.voucherlib.drvPh["t_so_luong_hong"] = (voucherlib.voucherlib.frmVoucher as voucher).txtT_So_Luong_hong.Value = dbl_T_So_luong_hong;
 			if (dbl_T_So_luong != 0)
-			voucherlib.voucherlib.drvPh["ty_le_hong"] = (voucherlib.voucherlib.frmVoucher as voucher).txtty_le_hong.Value = dbl_T_So_luong_hong / dbl_T_So_luong;
+			voucherlib.voucherlib.drvPh["ty_le_hong"] = (voucherlib.voucherlib.frmVoucher as voucher).txtty_le_hong.Value = (dbl_T_So_luong_hong / dbl_T_So_luong) * 100;
+			else voucherlib.voucherlib.drvPh["ty_le_hong"] = (voucherlib.voucherlib.frmVoucher as voucher).txtty_le_hong.Value = 0m;
 		}
 		public void Search()
 		{

@@ -203,6 +203,7 @@ UPDATE ctqc SET stt_rec_pr1 = 'PR1', ln_pr1 = 1, so_luong_qc = 10 WHERE stt_rec 
                 app.Command(4);
                 app.Ui(() => Assert.Equal('E', V.M_MODE));
                 Assert.Contains(app.Seen, s => s.Contains("ma_vt"));
+                app.Ui(() => ((DataRowView)V.ListGridDetails[0].Rows[3].DataSource)["ma_kho"] = new string('K', 40));
                 app.Command(4);
                 Assert.Single(app.Seen, s => s == FA.Global.Options.Str("M_SURE_POST"));
             }

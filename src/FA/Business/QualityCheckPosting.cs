@@ -101,7 +101,7 @@ namespace FA.Business {
                     dtsChangesCt = dsDataSet.Tables["ctqc"].GetChanges();
                     dtsChangesCtlo = dsDataSet.Tables["ctloqc1"].GetChanges();
 
-                    if (dtsChangesCt != null || dtsChangesPh != null)
+                    if (dtsChangesCt != null || dtsChangesPh != null || dtsChangesCtlo != null)
                     {
                         Ct = new Table("ctqc");
                         Ph = new Table("phqc");
@@ -115,6 +115,7 @@ namespace FA.Business {
                         if (Ph.Exception == null && Ct.Exception == null && Ctlo.Exception == null && !PostQC.Post())
                         {
                             AffectedRecords = 0;
+                            dsDataSet.AcceptChanges(); // cac bang da ghi, chi chua ghi so
                             return;
                         }
 

@@ -84,8 +84,9 @@ namespace FA.Form
             DataSet ds = new DataSet();
             Sql.SQLRetrieve(Public.cn, string.Format("SELECT * FROM {0} WHERE {1} ORDER BY {2}", table, filter, keyColumn), table, ref ds);
             DataView view = new DataView(ds.Tables[table]);
-            string text = value.Replace("'", "''").Replace("[", "[[]").Replace("*", "[*]").Replace("%", "[%]");
+            string text = value.Replace("'", "''");
             view.RowFilter = string.Format("TRIM({0}) = '{1}'", keyColumn, text);
+            text = text.Replace("[", "[[]").Replace("*", "[*]").Replace("%", "[%]");
             if (value != "" && view.Count > 0)
             {
                 drvReturn = view[0];

@@ -17,8 +17,9 @@ namespace FA.Global
         public static bool Login(string userName, string password)
         {
             DataSet ds = new DataSet();
-            Sql.SQLRetrieve(Public.syscn, string.Format("SELECT * FROM users WHERE user_name = '{0}' AND password = md5('{1}')",
-                userName.Replace("'", "''"), password.Replace("'", "''")), "users", ref ds);
+            if (!Sql.SQLRetrieve(Public.syscn, string.Format("SELECT * FROM users WHERE user_name = '{0}' AND password = md5('{1}')",
+                userName.Replace("'", "''"), password.Replace("'", "''")), "users", ref ds))
+                throw new DataException(Public.M_LAN == "E" ? "Cannot read the users from the database." : "Không đọc được người dùng từ cơ sở dữ liệu.");
             if (ds.Tables["users"] == null || ds.Tables["users"].Rows.Count == 0) return false;
             DataRow user = ds.Tables["users"].Rows[0];
             Session.CurrUserId = Public.Get_Int(user["user_id"]);
@@ -60,12 +61,19 @@ namespace FA.Global
                 Button cancel = new Button { Text = en ? "&Cancel" : "&Hủy", Location = new Point(215, 95), DialogResult = DialogResult.Cancel };
                 ok.Click += delegate
                 {
-                    if (Login(txtUser.Text, txtPassword.Text))
-                        DialogResult = DialogResult.OK;
-                    else if (++tries >= 3)
-                        DialogResult = DialogResult.Cancel;
-                    else
-                        lblError.Text = en ? "Wrong user name or password." : "Sai tên đăng nhập hoặc mật khẩu.";
+                    try
+                    {
+                        if (Login(txtUser.Text, txtPassword.Text))
+                            DialogResult = DialogResult.OK;
+                        else if (++tries >= 3)
+                            DialogResult = DialogResult.Cancel;
+                        else
+                            lblError.Text = en ? "Wrong user name or password." : "Sai tên đăng nhập hoặc mật khẩu.";
+                    }
+                    catch (DataException ex)
+                    {
+                        lblError.Text = ex.Message;
+                    }
                 };
                 Controls.AddRange(new Control[] { txtUser, txtPassword, lblError, ok, cancel });
                 AcceptButton = ok;
